@@ -73,9 +73,8 @@ public class HomeLoading : MonoBehaviour
         yield return new WaitForSeconds(0.5F);
 
         AsyncOperation async = SceneManager.LoadSceneAsync("01");
-        // Runs before the loop updates loading, so the first frame shows 0 with a different prefix
-        // than later frames.
-        Loading_Text.text = "Loading" + loading.ToString() + "%";
+        // Runs before the loop updates loading, so the first frame shows 0, with the same prefix.
+        Loading_Text.text = "Loading..." + loading.ToString() + "%";
         // Progress stops at 0.9 until activation, so adding 0.1 fills the ring at 1.0; for example
         // 0.45 progress displays as 55%.
         Loading_img.fillAmount = async.progress + 0.1f;

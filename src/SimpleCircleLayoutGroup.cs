@@ -21,8 +21,8 @@ public class SimpleCircleLayoutGroup : UIBehaviour, ILayoutGroup, ILayoutControl
 
 	private void Arrange()
 	{
-		// Integer division: with 7 children the step is 51, leaving a 3 degree gap.
-		var step = 360 / transform.childCount;
+		// Float division, so any number of children is evenly spaced (7 children: about 51.4 degrees).
+		var step = 360f / transform.childCount;
 
 		for (var i = 0; i < transform.childCount; ++i)
 		{

@@ -161,6 +161,7 @@ public class _01_Teaching : MonoBehaviour
     public void Word_Teaching ()
     {
         StopPlay();
+        MusicControl.m_DetailedCanvas.Now_Number = MyCode;
         MusicControl.m_DetailedCanvas.isOpen(true);
     }
 
