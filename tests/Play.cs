@@ -25,6 +25,11 @@ public static class Play
     public static void Main01(int vip = 0)
     {
         Home(vip);
+        Load01();
+    }
+
+    public static void Load01()
+    {
         PlayerPrefs.SetInt("First", 999);
         SceneManager.LoadSceneAsync("01");
         Engine.Run(2.5f);
