@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -66,14 +67,14 @@ public class MenuTests
     {
         Play.Main01();
         for (int i = 0; i < 4; i++) Host.Click(460, 740);
-        GameObject[] shown = Array.FindAll(Engine.Objects.ToArrayCopy(), go => go.name == "Sakura(Clone)" && go.activeInHierarchy);
+        GameObject[] shown = Engine.Objects.Where(go => go.name == "Sakura(Clone)" && go.activeInHierarchy).ToArray();
         Assert.Equal(4, shown.Length);
         Assert.Equal(1f, shown[0].transform.position.x);
-        Assert.Equal(4, Array.FindAll(Engine.Objects.ToArrayCopy(), go => go.name == "Sakura(Clone)").Length);
+        Assert.Equal(4, Engine.Objects.Count(go => go.name == "Sakura(Clone)"));
         Engine.Run(1f);
         Assert.DoesNotContain(Engine.Objects, go => go.name == "Sakura(Clone)" && go.activeInHierarchy);
         Host.Click(460, 740);
-        Assert.Equal(4, Array.FindAll(Engine.Objects.ToArrayCopy(), go => go.name == "Sakura(Clone)").Length);
+        Assert.Equal(4, Engine.Objects.Count(go => go.name == "Sakura(Clone)"));
     }
 
     [Fact]
@@ -107,15 +108,5 @@ public class MenuTests
         Engine.Run(0.1f);
         Assert.True(Play.Count("世界(0.00, 0.00, 0.00)") >= 5);
         Assert.True(Play.Count("本地(0.00, 0.00, 0.00)") >= 5);
-    }
-}
-
-static class ObjectList
-{
-    public static GameObject[] ToArrayCopy(this System.Collections.Generic.IReadOnlyList<GameObject> list)
-    {
-        GameObject[] a = new GameObject[list.Count];
-        for (int i = 0; i < a.Length; i++) a[i] = list[i];
-        return a;
     }
 }
