@@ -62,6 +62,7 @@ public static class Host
         Input.Press(Screen(go));
         go.GetComponent<IPointerDownHandler>()?.OnPointerDown(data);
         Engine.Run(Short);
+        if (go.transform.localScale.x != 1f) Engine.Say(name + " pressed to " + go.transform.localScale.x.ToString("0.##", CultureInfo.InvariantCulture));
         go.GetComponent<IPointerUpHandler>()?.OnPointerUp(data);
         if (Seen(go) && button.interactable) button.onClick.Invoke();
         Engine.Run(Short);

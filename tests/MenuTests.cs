@@ -81,23 +81,18 @@ public class MenuTests
     public void A_pressed_button_shrinks_and_comes_back_only_while_it_takes_taps()
     {
         Play.Main01();
-        ButtonMove chapter = Play.Get<ButtonMove>("Chapter_0");
-        chapter.OnPointerDown(null);
-        Engine.Run(0.1f);
-        Assert.Equal(0.85f, chapter.transform.localScale.x, 3);
-        chapter.OnPointerUp(null);
-        Engine.Run(0.1f);
-        Assert.Equal(1f, chapter.transform.localScale.x, 3);
+        Host.Tap("Menu_Btn");
+        Assert.True(Play.Said("Menu_Btn pressed to 0.85"));
+        Assert.Equal(1f, Host.Find("Menu_Btn").transform.localScale.x, 3);
         Play.Get<ButtonMove>("Chapter_2").OnPointerDown(null);
         Engine.Run(0.1f);
         Assert.Equal(1f, Host.Find("Chapter_2").transform.localScale.x, 3);
 
+        Host.Tap("Menu_Close_Btn");
         Play.Lesson(0, 0);
         Host.Tap("Test_Btn");
-        ButtonMove2 answer = Play.Get<ButtonMove2>("Ans_0");
-        answer.OnPointerDown(null);
-        Engine.Run(0.1f);
-        Assert.Equal(0.95f, answer.transform.localScale.x, 3);
+        Host.Tap("Ans_0");
+        Assert.True(Play.Said("Ans_0 pressed to 0.95"));
     }
 
     [Fact]
