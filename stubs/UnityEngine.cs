@@ -15,7 +15,7 @@ namespace UnityEngine
     public static class Engine
     {
         public const float Step = 0.02f;            //每個影格的模擬秒數
-        public static bool Building;                //場景建構中：欄位先設好，之後才 Awake
+        internal static bool Building;               //場景建構中：欄位先設好，之後才 Awake
         public static bool Quit;                    //Application.Quit 之後為真
         public static readonly List<string> Output = new List<string>();
         internal static readonly List<GameObject> m_Objects = new List<GameObject>();
@@ -100,7 +100,7 @@ namespace UnityEngine
             m_Objects.Clear();
         }
 
-        public static GameObject Find(string name)
+        internal static GameObject Find(string name)
         {
             return m_Objects.Find(go => go.name == name && go.activeInHierarchy);
         }
