@@ -103,7 +103,7 @@ public static class Host
                 Engine.Say(go.name + ": " + text.text + look);
             }
             else if (button != null) Engine.Say(go.name + (button.interactable ? " [button]" : " [button, takes no taps]"));
-            else if (image != null && image.sprite != null) Engine.Say(go.name + " <" + image.sprite.name + ">");
+            else if (image != null && image.sprite != null) Engine.Say(go.name + " <" + image.sprite.name + ">" + (image.color.ToString() != new Color(1f, 1f, 1f).ToString() ? "  (" + image.color + ")" : ""));
             else if (audio != null) Engine.Say(go.name + " (volume " + audio.volume.ToString(CultureInfo.InvariantCulture) + ")");
         }
     }

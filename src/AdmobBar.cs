@@ -33,4 +33,13 @@ public class AdmobBar : MonoBehaviour
         AdRequest request = new AdRequest.Builder().Build();
         this.bannerView.LoadAd(request);
     }
+
+    //換場景時收掉橫幅
+    private void OnDestroy()
+    {
+        if (this.bannerView != null)
+        {
+            this.bannerView.Destroy();
+        }
+    }
 }

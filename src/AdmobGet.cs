@@ -56,6 +56,21 @@ public class AdmobGet : MonoBehaviour
         }
     }
 
+    //場景卸下時解除註冊，免得單例還叫到已經銷毀的物件
+    private void OnDestroy()
+    {
+        if (this.rewardBasedVideo != null)
+        {
+            this.rewardBasedVideo.OnAdLoaded -= this.HandleRewardBasedVideoLoaded;
+            this.rewardBasedVideo.OnAdFailedToLoad -= this.HandleRewardBasedVideoFailedToLoad;
+            this.rewardBasedVideo.OnAdOpening -= this.HandleRewardBasedVideoOpened;
+            this.rewardBasedVideo.OnAdStarted -= this.HandleRewardBasedVideoStarted;
+            this.rewardBasedVideo.OnAdRewarded -= this.HandleRewardBasedVideoRewarded;
+            this.rewardBasedVideo.OnAdClosed -= this.HandleRewardBasedVideoClosed;
+            this.rewardBasedVideo.OnAdLeavingApplication -= this.HandleRewardBasedVideoLeftApplication;
+        }
+    }
+
     private void RequestRewardBasedVideo()
     {
         //重要

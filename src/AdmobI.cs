@@ -63,6 +63,8 @@ public class AdmobI : MonoBehaviour
             if (MyAd.IsLoaded())
             {
                 MyAd.Show();
+                //插頁廣告只能用一次，換一個新的
+                MyAd = new InterstitialAd("YOUR_INTERSTITIAL_AD_UNIT_ID");
                 //重讀廣告
                 StartCoroutine(RRR());
             }

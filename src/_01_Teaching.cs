@@ -104,6 +104,8 @@ public class _01_Teaching : MonoBehaviour
         // Ignored during autoplay so a tap can't cut into the sequence.
         if (!isAutoPlay)
         {
+            MusicControl.VocalsPlay("Teaching/Teaching_" + MyCode + "/" + name);
+
             // The previous speaker's head goes back to gray before the new one turns red.
             if (MusicControl.Head_Round != null)
             {
@@ -116,8 +118,6 @@ public class _01_Teaching : MonoBehaviour
             MusicControl.Head_Round.color = MusicControl.RedColor;
             MusicControl.TalkShine.transform.SetParent(MusicControl.Head_Round.transform);
             MusicControl.TalkShine.transform.localPosition = Vector3.zero;
-
-            MusicControl.VocalsPlay("Teaching/Teaching_" + MyCode + "/" + name);
         }
     }
 
@@ -126,6 +126,8 @@ public class _01_Teaching : MonoBehaviour
     /// </summary>
     public void VoicePlay2(int name)
     {
+        MusicControl.VocalsPlay("Teaching/Teaching_" + MyCode + "/" + name);
+
         if (MusicControl.Head_Round != null)
         {
             MusicControl.Head_Round.color = MusicControl.GrayColor;
@@ -137,8 +139,6 @@ public class _01_Teaching : MonoBehaviour
         MusicControl.Head_Round.color = MusicControl.RedColor;
         MusicControl.TalkShine.transform.SetParent(MusicControl.Head_Round.transform);
         MusicControl.TalkShine.transform.localPosition = Vector3.zero;
-
-        MusicControl.VocalsPlay("Teaching/Teaching_" + MyCode + "/" + name);
     }
 
 

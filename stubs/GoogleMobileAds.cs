@@ -1,5 +1,5 @@
 // 替身：Google Mobile Ads 廣告外掛（GoogleMobileAds.Api），不是真的廣告服務。
-// 廣告在模擬時間 1 秒後載入；顯示的廣告各印成一行。獎勵影片播放時依序觸發
+// 廣告在模擬時間 1 秒後載入；顯示與移除的廣告各印成一行。獎勵影片播放時依序觸發
 // OnAdOpening、OnAdStarted、OnAdRewarded、OnAdClosed。AdPosition 等列舉在 src/GoogleMobileAds。
 using System;
 using System.Collections;
@@ -34,6 +34,7 @@ namespace GoogleMobileAds.Api
         readonly AdPosition m_Position;
         public BannerView(string adUnitId, AdSize adSize, AdPosition position) { m_Position = position; }
         public void LoadAd(AdRequest request) { Engine.Say("ad: banner shown at " + m_Position); }
+        public void Destroy() { Engine.Say("ad: banner removed"); }
     }
 
     /// 共用的載入：1 秒後完成
@@ -44,17 +45,19 @@ namespace GoogleMobileAds.Api
         static IEnumerator Wait(Action done) { yield return new WaitForSeconds(Delay); done(); }
     }
 
+    /// 用過即丟：顯示過的插頁廣告不會再載入
     public class InterstitialAd
     {
-        bool m_Loaded;
+        bool m_Loaded, m_Shown;
         public InterstitialAd(string adUnitId) { }
-        public void LoadAd(AdRequest request) { AdLoad.After(() => { m_Loaded = true; Engine.Say("ad: interstitial loaded"); }); }
+        public void LoadAd(AdRequest request) { if (!m_Shown) AdLoad.After(() => { m_Loaded = true; Engine.Say("ad: interstitial loaded"); }); }
         public bool IsLoaded() { return m_Loaded; }
 
         public void Show()
         {
             if (!m_Loaded) return;
             m_Loaded = false;
+            m_Shown = true;
             Engine.Say("ad: interstitial shown");
         }
     }

@@ -91,10 +91,13 @@ namespace UnityEngine
             foreach (GameObject go in m_Objects.ToArray()) Refresh(go, false);
         }
 
-        /// 卸下舊場景：OnDisable，停止其協程
+        /// 卸下舊場景：OnDisable，醒過的再 OnDestroy，停止其協程
         internal static void Unload()
         {
             foreach (GameObject go in m_Objects.ToArray()) { go.m_Destroyed = true; Refresh(go, false); }
+            foreach (GameObject go in m_Objects.ToArray())
+                foreach (Component c in go.m_Components.ToArray())
+                    if (c is MonoBehaviour b && b.m_Awake) Call(b, "OnDestroy");
             m_Routines.RemoveAll(r => r.Owner != null);
             LeanTween.m_Tweens.Clear();
             m_Objects.Clear();

@@ -22,6 +22,9 @@ public class OldLessonTests
         Host.Tap("Old_Next_Btn");
         Assert.True(Play.Seen("Old_Talk_1"));
         Assert.True(Play.Said("play Teaching/Teaching_1/2"));
+        _04_MusicControl music = Play.Get<_04_MusicControl>("MusicControl");
+        Assert.Equal(music.RedColor, Play.Get<UnityEngine.UI.Image>("Old_Head_1").color);
+        Assert.Equal(music.GrayColor, Play.Get<UnityEngine.UI.Image>("Old_Head_0").color);
         Engine.Run(0.1f);
         Assert.Equal(505f, Host.Find("Old_Touch").transform.localPosition.y, 2);
         for (int i = 0; i < 3; i++) Host.Tap("Old_Next_Btn");

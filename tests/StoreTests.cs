@@ -10,6 +10,7 @@ public class StoreTests
     public void A_watched_ad_gives_VIP_permission_for_the_session_and_requests_the_next()
     {
         Play.Main01();
+        Play.Load01();
         Host.Tap("VIP_Page_Btn");
         Host.Tap("Watch_Ad_Btn");
         Assert.True(Play.Said("ad: rewarded video shown"));
@@ -17,7 +18,7 @@ public class StoreTests
         Host.Tap("Watch_Ad_Btn");
         Assert.Equal(1, Play.Count("ad: rewarded video shown"));
         Engine.Run(1f);
-        Assert.Equal(3, Play.Count("ad: rewarded video loaded"));
+        Assert.Equal(4, Play.Count("ad: rewarded video loaded"));
         Host.Tap("VIP_Close_Btn");
         Host.Tap("VIP_Page_Btn");
         Engine.Run(0.5f);
@@ -39,6 +40,7 @@ public class StoreTests
         Play.Home();
         Assert.True(Play.Said("ad: banner shown at Bottom"));
         Play.Load01();
+        Assert.True(Play.Said("ad: banner removed"));
         Assert.Equal(1, Play.Count("ad: interstitial loaded"));
         Play.Lesson(0, 0);
         Host.Tap("Back_Btn");
