@@ -90,6 +90,7 @@ public static class Host
     /// 看得到的文字、按鈕、圖與音源，各一行
     public static void Show()
     {
+        string white = new Color(1f, 1f, 1f).ToString();
         foreach (GameObject go in Engine.Objects)
         {
             if (!Seen(go)) continue;
@@ -99,11 +100,11 @@ public static class Host
             AudioSource audio = go.GetComponent<AudioSource>();
             if (text != null)
             {
-                string look = text.fontSize != 14 || text.color.ToString() != new Color(1f, 1f, 1f).ToString() ? "  (size " + text.fontSize + ", " + text.color + ")" : "";
+                string look = text.fontSize != 14 || text.color.ToString() != white ? "  (size " + text.fontSize + ", " + text.color + ")" : "";
                 Engine.Say(go.name + ": " + text.text + look);
             }
             else if (button != null) Engine.Say(go.name + (button.interactable ? " [button]" : " [button, takes no taps]"));
-            else if (image != null && image.sprite != null) Engine.Say(go.name + " <" + image.sprite.name + ">" + (image.color.ToString() != new Color(1f, 1f, 1f).ToString() ? "  (" + image.color + ")" : ""));
+            else if (image != null && image.sprite != null) Engine.Say(go.name + " <" + image.sprite.name + ">" + (image.color.ToString() != white ? "  (" + image.color + ")" : ""));
             else if (audio != null) Engine.Say(go.name + " (volume " + audio.volume.ToString(CultureInfo.InvariantCulture) + ")");
         }
     }
