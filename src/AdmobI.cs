@@ -36,11 +36,11 @@ public class AdmobI : MonoBehaviour
         MyAd.LoadAd(request);
         // Every load starts a 4-second check, so a failed load keeps retrying every 4 seconds
         // until an ad is ready.
-        StartCoroutine(RRR());
+        StartCoroutine(RetryLoad());
     }
 
     //沒看到？過一下下再讀一次
-    IEnumerator RRR()
+    IEnumerator RetryLoad()
     {
         yield return new WaitForSeconds(4);
 
@@ -66,7 +66,7 @@ public class AdmobI : MonoBehaviour
                 //插頁廣告只能用一次，換一個新的
                 MyAd = new InterstitialAd("YOUR_INTERSTITIAL_AD_UNIT_ID");
                 //重讀廣告
-                StartCoroutine(RRR());
+                StartCoroutine(RetryLoad());
             }
             else
             {
