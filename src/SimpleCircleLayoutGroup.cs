@@ -28,15 +28,15 @@ public class SimpleCircleLayoutGroup : UIBehaviour, ILayoutGroup, ILayoutControl
 		{
 			var rt = transform.GetChild(i) as RectTransform;
 			var ang = step * i + offsetAngle;
-			rt.anchoredPosition = new Vector2(UnityEngine.Mathf.Cos(ang * UnityEngine.Mathf.Deg2Rad), UnityEngine.Mathf.Sin(ang * UnityEngine.Mathf.Deg2Rad)) * radius;
+			rt.anchoredPosition = new Vector2(Mathf.Cos(ang * Mathf.Deg2Rad), Mathf.Sin(ang * Mathf.Deg2Rad)) * radius;
 		}
 	}
 	
 	void OnEnable () {
-		StartCoroutine(XX());
+		StartCoroutine(Spread_Open());
 	}
 
-	IEnumerator XX()
+	IEnumerator Spread_Open()
 	{
 		radius = 85f;
 		offsetAngle = -43f;
