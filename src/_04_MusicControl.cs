@@ -71,13 +71,13 @@ public class _04_MusicControl : MonoBehaviour {
     {
     }
 
-    public void SEPlay(string yy)
+    public void SEPlay(string SE_Name)
     {
-        Music[1] = Resources.Load("SE/" + yy) as AudioClip;
+        Music[1] = Resources.Load("SE/" + SE_Name) as AudioClip;
         voiceCoin[1].PlayOneShot(Music[1]);
     }
 
-    public void VocalsPlay(string zz)
+    public void VocalsPlay(string Vocals_Path)
     {
         if (Head_Round != null)
         {
@@ -85,7 +85,7 @@ public class _04_MusicControl : MonoBehaviour {
         }
 
         voiceCoin[2].Stop();
-        Music[2] = Resources.Load(zz) as AudioClip;
+        Music[2] = Resources.Load(Vocals_Path) as AudioClip;
         voiceCoin[2].PlayOneShot(Music[2]);
     }
 }
