@@ -6,10 +6,10 @@ using UnityEngine.UI;
 public class ThemeLength : MonoBehaviour 
 {
 
-    [UnityEngine.HeaderAttribute("【BaseCanvas】")]
+    [Header("【BaseCanvas】")]
     public GameObject Base_Canvas;
 
-    [UnityEngine.HeaderAttribute("【TopicCanvas】")]
+    [Header("【TopicCanvas】")]
     public _04_MusicControl MusicControl;
     public _01_GameControl GameControl;
     public GameObject Topic_Canvas;
