@@ -11,7 +11,7 @@ public class _01_ClickSakura : MonoBehaviour {
     {
         for (int i = 0; i<initailsize;i++)
         {
-            GameObject _go =(GameObject)Instantiate(Sakura);
+            GameObject _go = Instantiate(Sakura);
             _pool.Enqueue(_go);
             _go.SetActive(false);
         }
@@ -36,7 +36,7 @@ public class _01_ClickSakura : MonoBehaviour {
         }
         else
         {
-            GameObject _go = (GameObject)Instantiate(Sakura);
+            GameObject _go = Instantiate(Sakura);
             _go.transform.position = position;
         }
     }

@@ -171,16 +171,16 @@ namespace UnityEngine
         public virtual string name { get { return m_Name; } set { m_Name = value; } }
 
         /// 複製物件、元件與子物件；指向原物件內部的欄位改指向複本
-        public static Object Instantiate(Object original)
+        public static T Instantiate<T>(T original) where T : Object
         {
             Dictionary<Object, Object> map = new Dictionary<Object, Object>();
-            GameObject copy = Copy((GameObject)original, null, map);
+            GameObject copy = Copy(original as GameObject, null, map);
             foreach (Object o in map.Values)
                 for (Type t = o.GetType(); t != typeof(Object); t = t.BaseType)
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                         if (f.GetValue(o) is Object v && map.TryGetValue(v, out Object n)) f.SetValue(o, n);
             Engine.Refresh(copy);
-            return copy;
+            return copy as T;
         }
 
         static GameObject Copy(GameObject src, Transform parent, Dictionary<Object, Object> map)
